@@ -1,9 +1,11 @@
 // The start program: it does the engine's part for the scripts in src/, building each scene's
 // objects (Scenes.cs), running frames and taking typed commands from standard input, one a line.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -22,15 +24,28 @@ public class Shell
 {
     public const float Frame = 1f / 60f;
     readonly TextWriter output;
+    static Dictionary<FieldInfo, object> initial;
 
     /// <summary>A new run, in the title scene.</summary>
     public Shell(TextWriter output)
     {
         this.output = output;
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        NewRun();
         Engine.Reset();
         Engine.sceneBuilder = Scenes.Builder;
         Engine.Load("Start");
+    }
+
+    /// <summary>The scripts' static fields as a newly started program holds them, like Unity's domain reload.</summary>
+    static void NewRun()
+    {
+        var fields = typeof(Shell).Assembly.GetTypes().Where(t => typeof(MonoBehaviour).IsAssignableFrom(t))
+            .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            .Where(f => !f.IsLiteral && !f.IsInitOnly);
+        object Copy(object v) => v is Array a ? a.Clone() : v;
+        if (initial == null) initial = fields.ToDictionary(f => f, f => Copy(f.GetValue(null)));
+        else foreach (var f in initial) f.Key.SetValue(null, Copy(f.Value));
     }
 
     public void Do(string line)

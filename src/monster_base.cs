@@ -177,9 +177,10 @@ public class monster_base : MonoBehaviour {
             Destroy(hpbar.gameObject);
         }
 
-        // Every frame this looks up an object tagged elemental_arrow. Within 10 units it deals
-        // 1..charaDEX+merchant_skill4+1 damage, with the upper bound excluded.
-        distance = Vector3.Distance(GameObject.FindWithTag("elemental_arrow").transform.position, transform.position);
+        // Every frame this looks up an object tagged elemental_arrow, if one flies. Within 10 units
+        // it deals 1..charaDEX+merchant_skill4+1 damage, with the upper bound excluded.
+        GameObject elemental = GameObject.FindWithTag("elemental_arrow");
+        distance = elemental == null ? float.MaxValue : Vector3.Distance(elemental.transform.position, transform.position);
 
         if(distance < 10)
         {

@@ -47,8 +47,7 @@ public class spawn_Base : MonoBehaviour {
 		}else{
 			ui_text.TEXT = "But nobody came...";
 		}
-		// Only four entries exist in chara_pos, so i == 4 would be out of range.
-		int i = Random.Range(0,5);//character position
+		int i = Random.Range(0,4);//character position
 		int j = Random.Range(0,5);//door position
 		// k only reaches indices 0..2, so the fourth merchant position is never used.
 		int k = Random.Range(0,3);//merchant position

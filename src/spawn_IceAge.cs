@@ -12,7 +12,7 @@ public class spawn_IceAge : MonoBehaviour {
 	public static float[,] montem_pos = {{-16.8f,-7.7f},{-7f,16.8f},{7.0f,16.8f},{16.8f,16.8f},{16.8f,-7.7f},{16.8f,7.4f},{8.1f,16f},{-1.0f,16.8f},{-8.0f,0.9f},
 		{-7.7f,-16f},{1.8f,-0.2f},{8.1f,-8.1f},{-15.4f,-16.8f},{2.7f,16.8f},{9.0f,-0.2f},{16.8f,-16.8f}};
 	/// <summary>
-	/// Tier multipliers: slot l uses height[l/3], e.g. slot 4 gets y = 25*2 = 50.
+	/// Tier multipliers: slot l uses height[l/3] (slot 15 the last), e.g. slot 4 gets y = 25*2 = 50.
 	/// </summary>
 	public static float[] height = {3,2,4,5,1};
 	//Stage Objects
@@ -89,9 +89,9 @@ public class spawn_IceAge : MonoBehaviour {
 				}else if(t==3){
 					Instantiate(item, new Vector3(montem_pos[l,0], 25 * height[num], montem_pos[l,1]), transform.rotation);
 				}
-				// num moves up after every third slot, giving tiers 0..5; 16 slots would reach
-				// index 5 and overrun the five-entry table on the last slot.
-				if(l%3==2){
+				// num moves up after every third slot, up to the last of the five tiers, which the
+				// sixteenth slot shares.
+				if(l%3==2 && num < height.Length-1){
 					num ++;
 				}
 			}

@@ -177,7 +177,7 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.AI
 {
-    /// <summary>Walks straight toward its destination at speed each frame until stopped.</summary>
+    /// <summary>Walks straight toward its destination at speed each frame, facing its way, until stopped.</summary>
     public class NavMeshAgent : Behaviour, Moving
     {
         Vector3 target;
@@ -198,6 +198,8 @@ namespace UnityEngine.AI
             if (isStopped || !enabled || !hasTarget) return;
             Vector3 to = destination - transform.position;
             float step = speed * dt;
+            var flat = new Vector3(to.x, 0, to.z);
+            if (flat.magnitude > 1e-4f) transform.rotation = Quaternion.LookRotation(flat, Vector3.up);
             transform.position = to.magnitude <= step ? destination : transform.position + to / to.magnitude * step;
         }
     }
