@@ -141,9 +141,9 @@ public class monster_base : MonoBehaviour {
             }
         }
 
-        // HP stays at 0 or below after death, so the rewards and healing below run again on every
-        // frame until the object is destroyed.
-        if (HP <= 0)
+        // HP stays at 0 or below after death; the death flag keeps the rewards and healing below
+        // to the first of those frames.
+        if (HP <= 0 && !death)
         {
             death = true;
             GetComponent<Animator>().SetBool("deathChk", true);

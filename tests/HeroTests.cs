@@ -7,7 +7,7 @@ using static RunTests;
 /// <summary>The hero on a castle floor after P1_1: stats, movement, attacks, skills, HUD, pickups, merchant.</summary>
 public class HeroTests
 {
-    static Shell OnFloor()
+    internal static Shell OnFloor()
     {
         var shell = NewRun();
         Through(shell, "door_down");
@@ -16,7 +16,7 @@ public class HeroTests
         return shell;
     }
 
-    static Transform Chara => GameObject.Find("Chara").transform;
+    internal static Transform Chara => GameObject.Find("Chara").transform;
     static Animator Body => GameObject.Find("Body").GetComponent<Animator>();
     static int Count(string name) => Engine.Live().Count(g => g.name == name);
 
