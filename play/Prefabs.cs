@@ -60,8 +60,7 @@ public static class Prefabs
         var g = new GameObject("sentry");
         g.AddComponent<Collider>();
         var s = g.AddComponent<sentry>();
-        s.sentry_body = new GameObject("sentry_body");
-        s.sentry_body.transform.SetParent(g.transform, false);
+        s.sentry_body = Child("sentry_body", g, 0, 0, 0);
         s.arrow = sentry_arrow;
         return g;
     });
@@ -128,13 +127,8 @@ public static class Prefabs
         return g;
     });
 
-    static GameObject Child(string name, GameObject parent, float x, float y, float z)
-    {
-        var c = new GameObject(name);
-        c.transform.SetParent(parent.transform, false);
-        c.transform.localPosition = new Vector3(x, y, z);
-        return c;
-    }
+    static GameObject Child(string name, GameObject parent, float x, float y, float z) =>
+        Scenes.Obj(name, parent.transform, x: x, y: y, z: z);
 
     static GameObject Body(string name, string tag, int hp, int exp, int gold, int point)
     {

@@ -1,6 +1,7 @@
 // The scenes of the start program, built as the game's scenes hold them: names, tags, components,
 // inspector values and children. Prefabs (Prefabs.cs) are held outside the scene.
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.AI;
@@ -37,7 +38,7 @@ public static partial class Scenes
         return null;
     }
 
-    static GameObject Obj(string name, Transform parent = null, string tag = null, float x = 0, float y = 0, float z = 0)
+    internal static GameObject Obj(string name, Transform parent = null, string tag = null, float x = 0, float y = 0, float z = 0)
     {
         var g = new GameObject(name);
         if (tag != null) g.tag = tag;
@@ -87,21 +88,8 @@ public static partial class Scenes
         var sound = Obj("SoundManager");
         sound.AddComponent<AudioSource>();
         var s = sound.AddComponent<SoundManager>();
-        s.UpWorld = new AudioClip("UpWorld");
-        s.Castle = new AudioClip("Castle");
-        s.Ocean = new AudioClip("Ocean");
-        s.Jungle = new AudioClip("Jungle");
-        s.IceAge = new AudioClip("IceAge");
-        s.Mine = new AudioClip("Mine");
-        s.Hell = new AudioClip("Hell");
-        s.Boss1 = new AudioClip("Boss1");
-        s.Boss2 = new AudioClip("Boss2");
-        s.Boss3 = new AudioClip("Boss3");
-        s.Boss4 = new AudioClip("Boss4");
-        s.attack = new AudioClip("attack");
-        s.shoot = new AudioClip("shoot");
-        s.damage = new AudioClip("damage");
-        s.levelup = new AudioClip("levelup");
+        foreach (var clip in typeof(SoundManager).GetFields().Where(f => f.FieldType == typeof(AudioClip)))
+            clip.SetValue(s, new AudioClip(clip.Name));
         SceneDoor("door_down", 0, 10);
     }
 
