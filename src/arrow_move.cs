@@ -22,8 +22,8 @@ public class arrow_move : MonoBehaviour
 		{
 			transform.Rotate(Vector3.forward * -10f);
 		}
-		// boss 2 and 4 move straight down or up; any other value moves forward, and boss 1 adds a
-		// downward component for a diagonal drop.
+		// boss 2 and 4 move straight down or up; any other value moves along the arrow's own facing,
+		// and boss 1 adds a world downward component for a diagonal drop.
 		if(boss==2)
         {
 			transform.Translate(Vector3.down * arrowSpeed * Time.deltaTime, Space.World); //down shoot
@@ -35,7 +35,7 @@ public class arrow_move : MonoBehaviour
 		}
         else
         {
-			transform.Translate(Vector3.forward * arrowSpeed * Time.deltaTime, Space.World);
+			transform.Translate(Vector3.forward * arrowSpeed * Time.deltaTime, Space.Self);
 			if (boss == 1)
 			{
 				transform.Translate(Vector3.down * arrowSpeed * Time.deltaTime, Space.World);

@@ -86,10 +86,12 @@ public class door : MonoBehaviour {
 					ui_text.FLOOR = 26;
 					ui_fade.downWorld = true;
 				}else if (ui_text.DUNGEON == "M"){
+					// Floor 30 may be unvisited, so the way back takes the down path, which picks
+					// its layout on a first visit.
 					ui_text.DUNGEON = "I";
 					ui_text.temp = ui_text.FLOOR;
 					ui_text.FLOOR = 30;
-					ui_fade.upWorld = true;
+					ui_fade.downWorld = true;
 				}			
 			}else if(tag == "door_mine"){
 				if(ui_text.DUNGEON == "I"){

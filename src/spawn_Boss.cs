@@ -91,13 +91,10 @@ public class spawn_Boss : MonoBehaviour {
 		if(death||!ui_text.enter||ui_text.final){
 			door.SetActive (true);
 			door_up.SetActive (true);
-			if(!ui_text.enter||ui_text.final){ 
-				// Floors 15 and 40 keep the down door hidden on revisits and the final run.
-				if(ui_text.FLOOR==15||ui_text.FLOOR==40)
-					door_down.SetActive (false);
-				else
-					door_down.SetActive (true);
-			}else
+			// Floors 15 and 40 keep the down door hidden: no floor lies below them.
+			if(ui_text.FLOOR==15||ui_text.FLOOR==40)
+				door_down.SetActive (false);
+			else
 				door_down.SetActive (true);
 			death = false;
 		}

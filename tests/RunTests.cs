@@ -247,13 +247,21 @@ public class RunTests
     }
 
     [Fact]
-    public void BossFloorRevisitedShowsExitsButNoDownDoorOnFloor15()
+    public void BossFloors15And40ShowNoDownDoorRevisitedOrAfterTheBoss()
     {
         Floor("C15", "C", 15, enter: false);
         Assert.Equal(0, Count("boss3"));
         Assert.NotNull(GameObject.FindWithTag("door_hell"));
         Assert.NotNull(GameObject.FindWithTag("door_up"));
         Assert.Null(GameObject.FindWithTag("door_down"));
+        foreach (var (scene, dungeon, floor) in new[] { ("C15", "C", 15), ("H5", "H", 40) })
+        {
+            var shell = Floor(scene, dungeon, floor);
+            spawn_Boss.death = true;
+            shell.Do("frames 1");
+            Assert.NotNull(GameObject.FindWithTag("door_up"));
+            Assert.Null(GameObject.FindWithTag("door_down"));
+        }
     }
 
     [Fact]
@@ -291,6 +299,21 @@ public class RunTests
         Floor("I2", "I", 32);
         Assert.Equal(1, Count("orb"));
         Assert.Equal(1, Count("door_up"));
+    }
+
+    [Fact]
+    public void MineDoorLeadsBackToIceAgeFloor30ByItsTableOrItsSavedLayout()
+    {
+        var shell = Floor("M1", "M", 33);
+        Through(shell, "door_iceage");
+        Assert.Equal("I" + ui_text.iceage[4], Engine.sceneName);
+        Assert.Equal("IceAge - I30", Text("floor"));
+        Assert.True(ui_text.enter);
+        shell = Floor("M1", "M", 33);
+        ui_text.mList[30] = 3;
+        Through(shell, "door_iceage");
+        Assert.Equal("I3", Engine.sceneName);
+        Assert.False(ui_text.enter);
     }
 
     [Fact]
