@@ -37,14 +37,15 @@ public static class Prefabs
         multi_arrow = Arrow("multi_arrow", "multi_arrow", 60f, 0f, 0),
         sentry_arrow = Arrow("sentry_arrow", "sentry_arrow", 60f, 0f, 0),
         elemental_arrow = Arrow("elemental_arrow", "elemental_arrow", 30f, 0f, 0),
-        monster_arrow = Arrow("monster_arrow", "monster_arrow", 40f, 0f, 0),
+        monster_arrow = Arrow("monster_arrow", "monster_arrow", 40f, 0f, 0, 10),
         boss_forward = Arrow("boss_forward", "arrow_boss", 20f, 0f, 1),
         boss_diagonal = Arrow("boss_diagonal", "arrow_boss", 20f, 1f, 1),
         boss_down = Arrow("boss_down", "arrow_boss", 20f, 2f, 1),
         boss_spin = Arrow("boss_spin", "arrow_boss", 20f, 3f, 1),
         boss_up = Arrow("boss_up", "arrow_boss", 20f, 4f, 1);
 
-    static GameObject Arrow(string name, string tag, float speed, float boss, int damage) => Engine.Prefab(() =>
+    /// <summary>damage is an arrow_boss's, contact a monster_damage's for a ranged monster's shot.</summary>
+    static GameObject Arrow(string name, string tag, float speed, float boss, int damage, int contact = 0) => Engine.Prefab(() =>
     {
         var g = new GameObject(name) { tag = tag };
         g.AddComponent<Collider>();
@@ -52,6 +53,11 @@ public static class Prefabs
         move.arrowSpeed = speed;
         move.boss = boss;
         if (damage > 0) g.AddComponent<arrow_boss>().damage = damage;
+        if (contact > 0)
+        {
+            g.AddComponent<Animator>();
+            g.AddComponent<monster_damage>().damage = contact;
+        }
         return g;
     });
 
@@ -157,9 +163,13 @@ public static class Prefabs
 
     public static readonly GameObject chaser = Engine.Prefab(() => new GameObject("chaser"));
 
-    public static readonly GameObject boss1 = Boss(1), boss2 = Boss(2), boss3 = Boss(3);
+    // Each boss's arrows as its patterns use them: boss 1 rains diagonally from y 20, sweeps
+    // forward and aims a spinning arrow between two; boss 2 rings forward, then spinning, and
+    // rises under its chasers; boss 3 drops onto the hero, rings forward and aims a spinning ring.
+    public static readonly GameObject boss1 = Boss(1, boss_diagonal, boss_forward, boss_spin, boss_forward),
+        boss2 = Boss(2, boss_forward, boss_spin, boss_up, null), boss3 = Boss(3, boss_down, boss_forward, boss_spin, null);
 
-    static GameObject Boss(int num) => Engine.Prefab(() =>
+    static GameObject Boss(int num, GameObject arrow1, GameObject arrow2, GameObject arrow3, GameObject arrow4) => Engine.Prefab(() =>
     {
         var g = Body("boss" + num, "monster_boss", 300, 100, 100, 500);
         var b = g.AddComponent<monster_boss>();
@@ -167,12 +177,12 @@ public static class Prefabs
         b.num_pattern = 1;
         b.patternLimit = 5f;
         b.waitLimit = 5f;
-        b.arrow_pos = Child("arrow_pos", g, 0, 2, 2);
-        b.arrow1 = boss_down;
-        b.arrow2 = boss_forward;
-        b.arrow3 = boss_spin;
-        b.arrow4 = boss_diagonal;
-        GameObject[] pos = Ring(g, 8, 2);
+        b.arrow_pos = Child("arrow_pos", g, 0, 2, 0);
+        b.arrow1 = arrow1;
+        b.arrow2 = arrow2;
+        b.arrow3 = arrow3;
+        b.arrow4 = arrow4;
+        GameObject[] pos = Ring(b.arrow_pos, 8);
         b.pos1 = pos[0]; b.pos2 = pos[1]; b.pos3 = pos[2]; b.pos4 = pos[3];
         b.pos5 = pos[4]; b.pos6 = pos[5]; b.pos7 = pos[6]; b.pos8 = pos[7];
         b.shield = Child("shield", g, 0, 0, 0);
@@ -182,13 +192,13 @@ public static class Prefabs
         return g;
     });
 
-    /// <summary>n children in a ring around the boss, each turned to face outward.</summary>
-    static GameObject[] Ring(GameObject g, int n, float y)
+    /// <summary>n children in a ring around the boss's arrow_pos, each turned to face outward, so they turn with it.</summary>
+    static GameObject[] Ring(GameObject g, int n)
     {
         var pos = new GameObject[n];
         for (int i = 0; i < n; i++)
         {
-            pos[i] = Child("pos" + (i + 1), g, 3 * Mathf.Sin(i * 2 * Mathf.PI / n), y, 3 * Mathf.Sin(i * 2 * Mathf.PI / n + Mathf.PI / 2));
+            pos[i] = Child("pos" + (i + 1), g, 3 * Mathf.Sin(i * 2 * Mathf.PI / n), 0, 3 * Mathf.Sin(i * 2 * Mathf.PI / n + Mathf.PI / 2));
             pos[i].transform.localRotation = Quaternion.Euler(0, i * 360f / n, 0);
         }
         return pos;
@@ -201,19 +211,19 @@ public static class Prefabs
         b.num_pattern = 1;
         b.patternLimit = 5f;
         b.waitLimit = 5f;
-        b.arrow_pos = Child("arrow_pos", g, 0, 2, 2);
-        b.arrow_pos2 = Child("arrow_pos2", g, 0, 4, 2);
-        b.arrow1 = boss_down;
+        b.arrow_pos = Child("arrow_pos", g, 0, 2, 0);
+        b.arrow_pos2 = Child("arrow_pos2", g, 0, 4, 0);
+        b.arrow1 = boss_diagonal;
         b.arrow2 = boss_forward;
         b.arrow3 = boss_spin;
-        b.arrow4 = boss_diagonal;
+        b.arrow4 = boss_forward;
         b.arrow5 = boss_forward;
         b.arrow6 = boss_spin;
         b.arrow7 = boss_up;
         b.arrow8 = boss_down;
         b.arrow9 = boss_forward;
-        b.arrow10 = boss_diagonal;
-        GameObject[] pos = Ring(g, 16, 2);
+        b.arrow10 = boss_spin;
+        GameObject[] pos = Ring(b.arrow_pos, 16);
         b.pos1 = pos[0]; b.pos2 = pos[1]; b.pos3 = pos[2]; b.pos4 = pos[3];
         b.pos5 = pos[4]; b.pos6 = pos[5]; b.pos7 = pos[6]; b.pos8 = pos[7];
         b.pos9 = pos[8]; b.pos10 = pos[9]; b.pos11 = pos[10]; b.pos12 = pos[11];

@@ -162,8 +162,17 @@ public class MonsterTests
         Assert.Equal(0, Count("monster_arrow(Clone)"));
         shell.Do("frames 2");
         Assert.Equal(1, Count("monster_arrow(Clone)"));
+        var shot = GameObject.Find("monster_arrow(Clone)").transform;
+        float z = shot.position.z;
         shell.Do("frames 30");
         Assert.Equal(1, Count("monster_arrow(Clone)"));
+        // it flies at the hero, and reaching him costs its damage less VIT once
+        Assert.True(shot.position.z < z - 10f);
+        chara_stat.charaVIT = 4;
+        int hp = chara_stat.charaCurHP;
+        shell.Do("send monster_arrow(Clone) OnTriggerEnter Chara");
+        shell.Do("send monster_arrow(Clone) OnTriggerEnter Chara");
+        Assert.Equal(hp - 6, chara_stat.charaCurHP);
         Object.Destroy(range);
         shell.Do("frames 61");
         Assert.Equal(0, Count("monster_arrow(Clone)"));
@@ -243,6 +252,35 @@ public class MonsterTests
 
     [Fact]
     public void ThirdBossCyclesThreePatterns() => BossCycle("C15", 15, "boss3", false);
+
+    [Fact]
+    public void BossShotsRiseUnderTheChasersAndTheSweepTurnsItsSpawnPoint()
+    {
+        var shell = Floor("C10", "C", 10);
+        chara_stat.charaCurHP = 1000000;
+        var boss = GameObject.Find("boss2(Clone)").GetComponent<monster_boss>();
+        GameObject shot = null;
+        for (int i = 0; i < 2000 && shot == null; i++)
+        {
+            shell.Do("frames 1");
+            if (boss.num_pattern == 1) shot = Engine.Live().FirstOrDefault(g => g.tag == "arrow_boss");
+        }
+        Vector3 start = shot.transform.position;
+        Assert.Contains(Engine.Live(), g => g.name == "chaser(Clone)" && g.transform.position.ToString() == new Vector3(start.x, 0, start.z).ToString());
+        shell.Do("frames 30");
+        Assert.Equal(new Vector3(start.x, start.y + 10f, start.z).ToString(), shot.transform.position.ToString());
+
+        shell = Floor("C5", "C", 5);
+        chara_stat.charaCurHP = 1000000;
+        boss = GameObject.Find("boss1(Clone)").GetComponent<monster_boss>();
+        while (boss.num_pattern != 2) shell.Do("frames 1");
+        shell.Do("frames 1");
+        Transform pos1 = boss.pos1.transform;
+        float yaw = pos1.eulerAngles.y;
+        shell.Do("frames 10");
+        Assert.Equal((yaw + 20f) % 360f, pos1.eulerAngles.y, 1);
+        Assert.True(Engine.Live().Where(g => g.tag == "arrow_boss").Select(g => g.transform.eulerAngles.y).Distinct().Count() > 1);
+    }
 
     [Fact]
     public void FinalBossFiresEachOfNinePatternsThenDrawsAnother()

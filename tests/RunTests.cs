@@ -174,12 +174,21 @@ public class RunTests
     }
 
     [Fact]
-    public void DeathLoadsTheDeathScene()
+    public void DeathLoadsTheDeathSceneEvenPastAScriptError()
     {
         var shell = NewRun();
         Through(shell, "door_down");
         chara_stat.charaCurHP = 0;
+        shell.Do("frames 2");
+        // the final run's banshees start while MonsterUI is hidden: each Start fails, as the console says
+        ui_text.final = true;
+        var error = new StringWriter();
+        var console = System.Console.Error;
+        System.Console.SetError(error);
+        shell.Do("load C15");
         shell.Do("frames 110");
+        System.Console.SetError(console);
+        Assert.Contains("NullReferenceException: Object reference not set to an instance of an object. (monster_base.Start)", error.ToString());
         Assert.Equal("Death", Engine.sceneName);
     }
 
