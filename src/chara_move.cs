@@ -24,7 +24,8 @@ public class chara_move : MonoBehaviour
 			else
 			if (chara_attack.skill3)
 			{
-				// Skill 3 dashes along the hero's facing without input at three times speed, less merchant_skill2.
+				// Skill 3 dashes along the hero's facing without input at three times speed, less
+				// merchant_skill2.
 				transform.Translate(Vector3.forward * (chara_stat.charaSPEED - ui_merchant.merchant_skill2) * Time.smoothDeltaTime * 3f, Space.Self);
 			}
 			else
