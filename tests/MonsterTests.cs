@@ -273,7 +273,7 @@ public class MonsterTests
         shell = Floor("C5", "C", 5);
         chara_stat.charaCurHP = 1000000;
         boss = GameObject.Find("boss1(Clone)").GetComponent<monster_boss>();
-        while (boss.num_pattern != 2) shell.Do("frames 1");
+        for (int i = 0; i < 2000 && boss.num_pattern != 2; i++) shell.Do("frames 1");
         shell.Do("frames 1");
         Transform pos1 = boss.pos1.transform;
         float yaw = pos1.eulerAngles.y;
