@@ -36,12 +36,14 @@ public class SoundManager : MonoBehaviour
 
     void Awake()
     {
-        // Only the first instance claims the static slot; a later copy stays alive but instance
-        // keeps pointing at the first one.
+        // Only the first instance claims the static slot; a later copy, made when the scene that
+        // holds the manager loads again, is removed so that the first alone picks the track.
         if (instance == null)
         {// 인스턴스가 null이면 자신을 instance로 설정함.
             instance = this;
         }
+        else
+            Destroy(gameObject);
     }
 
     void Start()

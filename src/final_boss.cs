@@ -50,7 +50,8 @@ public class final_boss : MonoBehaviour {
 
     void Update () {
 
-        // Once the death flag is set no pattern runs, and nothing more is fired or switched.
+        // Once the death flag is set no pattern runs, and nothing more is fired or switched; a
+        // chaser left by pattern 7 goes.
         if (!GetComponent<Animator>().GetBool("deathChk"))
         {
             // The interval and turn speed are set from the current pattern on every frame, so a
@@ -615,6 +616,10 @@ public class final_boss : MonoBehaviour {
                     }
                 }
             }
+        }
+        else
+        {
+            Destroy(CHASER);
         }
     }
 

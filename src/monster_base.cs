@@ -43,6 +43,13 @@ public class monster_base : MonoBehaviour {
 	
 	void Update () {
 
+        // Once dead, the health bar is gone (destroyed below) and the monster only waits for its
+        // own removal.
+        if (death)
+        {
+            return;
+        }
+
         hpbar.value = (float)HP / (float)maxHP;
         hpbar.transform.position = headpos.transform.position;
         hpbar.transform.localScale = new Vector3(0.25f, 0.3f, 1);

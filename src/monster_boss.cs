@@ -85,7 +85,7 @@ public class monster_boss : MonoBehaviour {
     void Update()
     {
         // Once the animator reports death, the whole pattern machine stops, including timers and
-        // messages.
+        // messages, and a chaser left by boss 3's first pattern goes.
         if (!GetComponent<Animator>().GetBool("deathChk"))
         {
             // Must run before the branches below, which read rotateSpeed and arrowWait for the
@@ -650,6 +650,10 @@ public class monster_boss : MonoBehaviour {
 
                 }
             }
+        }
+        else
+        {
+            Destroy(CHASER);
         }
     }
 

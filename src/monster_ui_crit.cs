@@ -29,8 +29,8 @@ public class monster_ui_crit : MonoBehaviour {
         if (a > 0 && time > 0.05f)
         {
             a -= 0.05f;
-            // Color takes 0-1 channels, so 255 and 150 clamp to full when drawn.
-            dmg.color = new Color(255, 150, 0, a);
+            // Orange, in Color's 0-1 channels.
+            dmg.color = new Color(1f, 150f / 255f, 0, a);
 
             Vector3 size = dmg.transform.position;
             size.y += 0.25f;

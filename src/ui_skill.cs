@@ -101,11 +101,11 @@ public class ui_skill : MonoBehaviour
 			
 			s1_time += Time.deltaTime;
 			n1_time += Time.deltaTime;
-			// Ticks once per elapsed second; the -1 check keeps the label from showing a negative
+			// Ticks once per elapsed second; the check keeps the label from showing a negative
 			// number if the fill ends later than the counter.
 			if (n1_time > 1.0f) {
 				n1--;
-				if (n1 != -1) {
+				if (n1 >= 0) {
 					s1.text = n1.ToString ();
 				}
 				n1_time = 0;
@@ -139,7 +139,7 @@ public class ui_skill : MonoBehaviour
 			n2_time += Time.deltaTime;
 			if (n2_time > 1.0f) {
 				n2--;
-				if (n2 != -1) {
+				if (n2 >= 0) {
 					s2.text = n2.ToString ();
 				}
 				n2_time = 0;
@@ -174,7 +174,7 @@ public class ui_skill : MonoBehaviour
 			n3_time += Time.deltaTime;
 			if (n3_time > 1.0f) {
 				n3--;
-				if (n3 != -1) {
+				if (n3 >= 0) {
 					s3.text = n3.ToString ();
 				}
 				n3_time = 0;
@@ -209,7 +209,7 @@ public class ui_skill : MonoBehaviour
 			n4_time += Time.deltaTime;
 			if (n4_time > 1.0f) {
 				n4--;
-				if (n4 != -1) {
+				if (n4 >= 0) {
 					s4.text = n4.ToString ();
 				}
 				n4_time = 0;
@@ -243,7 +243,7 @@ public class ui_skill : MonoBehaviour
 			n5_time += Time.deltaTime;
 			if (n5_time > 1.0f) {
 				n5--;
-				if (n5 != -1) {
+				if (n5 >= 0) {
 					s5.text = n5.ToString ();
 				}
 				n5_time = 0;
@@ -277,7 +277,7 @@ public class ui_skill : MonoBehaviour
 			n6_time += Time.deltaTime;
 			if (n6_time > 1.0f) {
 				n6--;
-				if (n6 != -1) {
+				if (n6 >= 0) {
 					s6.text = n6.ToString ();
 				}
 				n6_time = 0;
@@ -312,7 +312,7 @@ public class ui_skill : MonoBehaviour
 			n7_time += Time.deltaTime;
 			if (n7_time > 1.0f) {
 				n7--;
-				if (n7 != -1) {
+				if (n7 >= 0) {
 					s7.text = n7.ToString ();
 				}
 				n7_time = 0;
@@ -346,7 +346,7 @@ public class ui_skill : MonoBehaviour
 			n8_time += Time.deltaTime;
 			if (n8_time > 1.0f) {
 				n8--;
-				if (n8 != -1) {
+				if (n8 >= 0) {
 					s8.text = n8.ToString ();
 				}
 				n8_time = 0;

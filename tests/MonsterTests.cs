@@ -77,7 +77,13 @@ public class MonsterTests
         Assert.Equal((10, 10, 10), (chara_stat.charaCurEXP, ui_text.GOLD, chara_stat.charaPOINT));
         Assert.Equal(50, chara_stat.charaCurHP);
         Assert.StartsWith("Get a Point! (point : 10)", ui_text.TEXT);
+        // the dead monster waits for its removal without touching its removed bar
+        var error = new System.IO.StringWriter();
+        var console = System.Console.Error;
+        System.Console.SetError(error);
         shell.Do("frames 220");
+        System.Console.SetError(console);
+        Assert.Equal("", error.ToString());
         Assert.Null(GameObject.Find("monster(Clone)"));
     }
 
@@ -252,6 +258,30 @@ public class MonsterTests
 
     [Fact]
     public void ThirdBossCyclesThreePatterns() => BossCycle("C15", 15, "boss3", false);
+
+    [Fact]
+    public void BossesTakeTheirChaserWhenTheyDie()
+    {
+        foreach (var (scene, dungeon, floor, boss) in new[] { ("C15", "C", 15, "boss3"), ("H5", "H", 40, "final_boss") })
+        {
+            var shell = Floor(scene, dungeon, floor);
+            chara_stat.charaCurHP = 1000000;
+            var final = GameObject.Find("final_boss(Clone)")?.GetComponent<final_boss>();
+            for (int i = 0; i < 2000 && GameObject.Find("chaser(Clone)") == null; i++)
+            {
+                if (final != null && ui_text.TEXT == "Boss Skill Activate!") final.num_pattern = 7;
+                shell.Do("frames 1");
+            }
+            Assert.NotNull(GameObject.Find("chaser(Clone)"));
+            chara_stat.charaDEX = 600;
+            Near(Prefabs.arrow, -40);
+            shell.Do("frames 1");
+            shell.Do("send " + boss + "(Clone) OnTriggerEnter arrow(Clone)");
+            shell.Do("frames 2");
+            Assert.True(Anim(GameObject.Find(boss + "(Clone)")).GetBool("deathChk"));
+            Assert.Null(GameObject.Find("chaser(Clone)"));
+        }
+    }
 
     [Fact]
     public void BossShotsRiseUnderTheChasersAndTheSweepTurnsItsSpawnPoint()

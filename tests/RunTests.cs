@@ -382,6 +382,15 @@ public class RunTests
         shell.Do("frames 1");
         Assert.Equal("Ocean", audio.clip.name);
         Assert.True(audio.isPlaying);
+
+        // a new run from the title: P1_1's own manager goes, and the kept one plays on
+        shell.Do("load Death");
+        shell.Do("frames 2");
+        shell.Do("load Start");
+        shell.Do("send StartButton OnClick");
+        shell.Do("frames 2");
+        Assert.Single(Engine.Live(), g => g.name == "SoundManager");
+        Assert.Equal("Ocean", audio.clip.name);
     }
 
     [Fact]
