@@ -78,12 +78,7 @@ public class MonsterTests
         Assert.Equal(50, chara_stat.charaCurHP);
         Assert.StartsWith("Get a Point! (point : 10)", ui_text.TEXT);
         // the dead monster waits for its removal without touching its removed bar
-        var error = new System.IO.StringWriter();
-        var console = System.Console.Error;
-        System.Console.SetError(error);
-        shell.Do("frames 220");
-        System.Console.SetError(console);
-        Assert.Equal("", error.ToString());
+        Assert.Equal("", Errors(shell, "frames 220"));
         Assert.Null(GameObject.Find("monster(Clone)"));
     }
 

@@ -38,6 +38,17 @@ public class RunTests
         return shell;
     }
 
+    /// <summary>Runs one command and returns what the scripts' errors wrote to standard error meanwhile.</summary>
+    internal static string Errors(Shell shell, string line)
+    {
+        var error = new StringWriter();
+        var console = System.Console.Error;
+        System.Console.SetError(error);
+        shell.Do(line);
+        System.Console.SetError(console);
+        return error.ToString();
+    }
+
     internal static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
     static int Count(string name) => Engine.Live().Count(g => g.name == name + "(Clone)");
     static int Slots() => Count("monster") + Count("monster_range") + Count("monster_bomb") + Count("monster_force") + Count("item");
@@ -182,13 +193,8 @@ public class RunTests
         shell.Do("frames 2");
         // the final run's banshees start while MonsterUI is hidden: each Start fails, as the console says
         ui_text.final = true;
-        var error = new StringWriter();
-        var console = System.Console.Error;
-        System.Console.SetError(error);
         shell.Do("load C15");
-        shell.Do("frames 110");
-        System.Console.SetError(console);
-        Assert.Contains("NullReferenceException: Object reference not set to an instance of an object. (monster_base.Start)", error.ToString());
+        Assert.Contains("NullReferenceException: Object reference not set to an instance of an object. (monster_base.Start)", Errors(shell, "frames 110"));
         Assert.Equal("Death", Engine.sceneName);
     }
 
