@@ -9,40 +9,40 @@ public class chara_penalty : MonoBehaviour
 	public float hunger;
 	public float restore;
 	public float point;
-	private float tmp, tmp2, tmp3;
+	private float hungerTime, restoreTime, pointTime;
 	void Start()
 	{
-		tmp = tmp2 = tmp3 = 0f;
+		hungerTime = restoreTime = pointTime = 0f;
 	}
 
 	void Update()
 	{
 		if (ui_init.enter)
 		{
-			tmp += Time.deltaTime;
-			tmp2 += Time.deltaTime;
-			tmp3 += Time.deltaTime;
-			if (tmp > hunger)
+			hungerTime += Time.deltaTime;
+			restoreTime += Time.deltaTime;
+			pointTime += Time.deltaTime;
+			if (hungerTime > hunger)
 			{
 				// Hunger HP loss has no lower bound here; at 0 or below chara_stat marks death.
 				chara_stat.charaCurHP -= 1;
-				tmp = 0f;
+				hungerTime = 0f;
 			}
-			if (tmp2 > restore)
+			if (restoreTime > restore)
 			{
 				if (chara_stat.charaCurMP < chara_stat.charaMaxMP)
 				{
 					chara_stat.charaCurMP += 1;
 				}
-				tmp2 = 0f;
+				restoreTime = 0f;
 			}
-			if (tmp3 > point)
+			if (pointTime > point)
 			{
 				if (chara_stat.charaPOINT > 0)
 				{
 					chara_stat.charaPOINT -= 1;
 				}
-				tmp3 = 0f;
+				pointTime = 0f;
 			}
 		}
 	}
