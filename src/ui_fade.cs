@@ -46,9 +46,9 @@ public class ui_fade : MonoBehaviour
 			} else if (fades >= 1.0f) {
 				//평상시 던전 입장
 				if (downWorld) {
-					// Saves the layout number of the floor being left at index temp, so a later
-					// visit reloads the same layout.
-					ui_text.mList [ui_text.temp] = ui_text.NUM;
+					// Saves the layout number of the floor being left at index prevFloor, so a
+					// later visit reloads the same layout.
+					ui_text.mList [ui_text.prevFloor] = ui_text.NUM;
 					//던전 보스층이면서 이전에 클리어하지않았던 던전
 					if (ui_text.DUNGEON == "C") {
 						//해당층이 첫 입장이면
@@ -115,7 +115,7 @@ public class ui_fade : MonoBehaviour
 				else if (upWorld) {
 					// Same save-then-restore of the floor layout as on the way down, but no new
 					// layout is chosen.
-					ui_text.mList [ui_text.temp] = ui_text.NUM;
+					ui_text.mList [ui_text.prevFloor] = ui_text.NUM;
 					ui_text.NUM = ui_text.mList [ui_text.FLOOR];
 					//탈출은 바로 치우침
 					ui_text.enter = false;

@@ -24,13 +24,13 @@ public class ui_text : MonoBehaviour {
 	/// <summary>
 	/// Index in mList where the current floor's layout is saved before a scene change.
 	/// </summary>
-	public static int temp = 0;								//mList에 저장할 위치
+	public static int prevFloor = 0;							//mList에 저장할 위치
 
 
 	//Design Text
 	public Text text, floor, gold;
 	//Private Object
-	private string tmp, tmp2;
+	private string floorText, dungeonName;
 
 	// Use this for initialization
 	void Start () {
@@ -62,27 +62,27 @@ public class ui_text : MonoBehaviour {
 
 		//던전 이름, 층 텍스트를 UI에 출력
 		if(DUNGEON == "C") {
-			tmp2 = "Castle - ";
+			dungeonName = "Castle - ";
 		} else if(DUNGEON == "O") {
-			tmp2 = "Ocean - ";
+			dungeonName = "Ocean - ";
 		} else if(DUNGEON == "J") {
-			tmp2 = "Jungle - ";
+			dungeonName = "Jungle - ";
 		} else if(DUNGEON == "I") {
-			tmp2 = "IceAge - ";
+			dungeonName = "IceAge - ";
 		} else if(DUNGEON == "M") {
-			tmp2 = "Mine - ";
+			dungeonName = "Mine - ";
 		} else if(DUNGEON == "H") {
-			tmp2 = "Hell - ";
+			dungeonName = "Hell - ";
 		} else {
-			tmp2 = "NULL - ";
+			dungeonName = "NULL - ";
 		}
 
-		tmp = tmp2 + DUNGEON + FLOOR;
+		floorText = dungeonName + DUNGEON + FLOOR;
 
 		// Not updated during a fade, so the label keeps showing the floor being left until the new
 		// scene loads.
 		if (!ui_fade.downWorld && !ui_fade.upWorld) {
-			floor.GetComponent<Text> ().text = tmp;
+			floor.GetComponent<Text> ().text = floorText;
 		}
 	}
 

@@ -123,14 +123,14 @@ public class RunTests
         Assert.Equal(1, ui_text.NUM);
         // a dungeon's floor takes its layout from the shuffled table on a first visit
         ui_text.DUNGEON = "I";
-        ui_text.temp = 5;
+        ui_text.prevFloor = 5;
         ui_text.FLOOR = 27;
         ui_fade.downWorld = true;
         shell.Do("frames 110");
         Assert.Equal("I" + ui_text.iceage[1], Engine.sceneName);
         // and its saved layout on a revisit
         ui_text.mList[28] = 3;
-        ui_text.temp = 27;
+        ui_text.prevFloor = 27;
         ui_text.FLOOR = 28;
         ui_fade.downWorld = true;
         shell.Do("frames 110");
