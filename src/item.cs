@@ -8,8 +8,8 @@ using UnityEngine.UI;
 public class item : MonoBehaviour {
 
 	public int pt;
-	int a;
-	int b;
+	int minDMG;
+	int maxDMG;
 
 	// Use this for initialization
 	void Start () {
@@ -29,57 +29,57 @@ public class item : MonoBehaviour {
 				case 1: //sword
 					// The sword gives a fixed damage of STR+4 for both min and max, e.g. STR 6
 					// gives 10-10.
-					a = chara_stat.charaSTR+4;
-					b = chara_stat.charaSTR+4;
-					ui_text.TEXT = "Get a Sword!\n(minDMG : "+chara_stat.minOHW.ToString()+"->"+a.ToString()+", maxDMG : "+chara_stat.maxOHW.ToString()+"->"+b.ToString()+")";
+					minDMG = chara_stat.charaSTR+4;
+					maxDMG = chara_stat.charaSTR+4;
+					ui_text.TEXT = "Get a Sword!\n(minDMG : "+chara_stat.minOHW.ToString()+"->"+minDMG.ToString()+", maxDMG : "+chara_stat.maxOHW.ToString()+"->"+maxDMG.ToString()+")";
 					chara_equip.ohw_num = 1;
-					chara_stat.minOHW = a;
-					chara_stat.maxOHW = b;
+					chara_stat.minOHW = minDMG;
+					chara_stat.maxOHW = maxDMG;
 				break;
 				case 2: //axe
 					// Upper bounds are exclusive: with STR 6 min is 8 or 9 and max is 11 or 12.
-					a = Random.Range(chara_stat.charaSTR+2,chara_stat.charaSTR+4);
-					b = Random.Range(chara_stat.charaSTR+5,chara_stat.charaSTR+7);
-					ui_text.TEXT = "Get a Axe!\n(minDMG : "+chara_stat.minOHW.ToString()+"->"+a.ToString()+", maxDMG : "+chara_stat.maxOHW.ToString()+"->"+b.ToString()+")";
+					minDMG = Random.Range(chara_stat.charaSTR+2,chara_stat.charaSTR+4);
+					maxDMG = Random.Range(chara_stat.charaSTR+5,chara_stat.charaSTR+7);
+					ui_text.TEXT = "Get a Axe!\n(minDMG : "+chara_stat.minOHW.ToString()+"->"+minDMG.ToString()+", maxDMG : "+chara_stat.maxOHW.ToString()+"->"+maxDMG.ToString()+")";
 					chara_equip.ohw_num = 2;
-					chara_stat.minOHW = a;
-					chara_stat.maxOHW = b;
+					chara_stat.minOHW = minDMG;
+					chara_stat.maxOHW = maxDMG;
 				break;
 				case 3: //Dagger
 					// With STR 6 the dagger's min is 6..8 and max is 12..14, a wider spread than
 					// the axe.
-					a = Random.Range(chara_stat.charaSTR,chara_stat.charaSTR+3);
-					b = Random.Range(chara_stat.charaSTR+6,chara_stat.charaSTR+9);
-					ui_text.TEXT = "Get a Dagger!\n(minDMG : "+chara_stat.minOHW.ToString()+"->"+a.ToString()+", maxDMG : "+chara_stat.maxOHW.ToString()+"->"+b.ToString()+")";
+					minDMG = Random.Range(chara_stat.charaSTR,chara_stat.charaSTR+3);
+					maxDMG = Random.Range(chara_stat.charaSTR+6,chara_stat.charaSTR+9);
+					ui_text.TEXT = "Get a Dagger!\n(minDMG : "+chara_stat.minOHW.ToString()+"->"+minDMG.ToString()+", maxDMG : "+chara_stat.maxOHW.ToString()+"->"+maxDMG.ToString()+")";
 					chara_equip.ohw_num = 3;
-					chara_stat.minOHW = a;
-					chara_stat.maxOHW = b;
+					chara_stat.minOHW = minDMG;
+					chara_stat.maxOHW = maxDMG;
 				break;
 				case 4: //Crossbow
 					// Crossbow cases mirror the melee ones but scale on DEX and write the CB
 					// stats.
-					a = chara_stat.charaDEX+4;
-					b = chara_stat.charaDEX+4;
-					ui_text.TEXT = "Get a Crossbow!\n(minDMG : "+chara_stat.minCB.ToString()+"->"+a.ToString()+", maxDMG : "+chara_stat.maxCB.ToString()+"->"+b.ToString()+")";
+					minDMG = chara_stat.charaDEX+4;
+					maxDMG = chara_stat.charaDEX+4;
+					ui_text.TEXT = "Get a Crossbow!\n(minDMG : "+chara_stat.minCB.ToString()+"->"+minDMG.ToString()+", maxDMG : "+chara_stat.maxCB.ToString()+"->"+maxDMG.ToString()+")";
 					chara_equip.cb_num = 1;
-					chara_stat.minCB = a;
-					chara_stat.maxCB = b;
+					chara_stat.minCB = minDMG;
+					chara_stat.maxCB = maxDMG;
 				break;
 				case 5: //HeavyCB
-					a = Random.Range(chara_stat.charaDEX+2,chara_stat.charaDEX+4);
-					b = Random.Range(chara_stat.charaDEX+5,chara_stat.charaDEX+7);
-					ui_text.TEXT = "Get a Stonebow!\n(minDMG : "+chara_stat.minCB.ToString()+"->"+a.ToString()+", maxDMG : "+chara_stat.maxCB.ToString()+"->"+b.ToString()+")";
+					minDMG = Random.Range(chara_stat.charaDEX+2,chara_stat.charaDEX+4);
+					maxDMG = Random.Range(chara_stat.charaDEX+5,chara_stat.charaDEX+7);
+					ui_text.TEXT = "Get a Stonebow!\n(minDMG : "+chara_stat.minCB.ToString()+"->"+minDMG.ToString()+", maxDMG : "+chara_stat.maxCB.ToString()+"->"+maxDMG.ToString()+")";
 					chara_equip.cb_num = 2;
-					chara_stat.minCB = a;
-					chara_stat.maxCB = b;
+					chara_stat.minCB = minDMG;
+					chara_stat.maxCB = maxDMG;
 				break;
 				case 6: //HandCB
-					a = Random.Range(chara_stat.charaDEX,chara_stat.charaDEX+3);
-					b = Random.Range(chara_stat.charaDEX+6,chara_stat.charaDEX+9);
-					ui_text.TEXT = "Get a Hand Crossbow!\n(minDMG : "+chara_stat.minCB.ToString()+"->"+a.ToString()+", maxDMG : "+chara_stat.maxCB.ToString()+"->"+b.ToString()+")";
+					minDMG = Random.Range(chara_stat.charaDEX,chara_stat.charaDEX+3);
+					maxDMG = Random.Range(chara_stat.charaDEX+6,chara_stat.charaDEX+9);
+					ui_text.TEXT = "Get a Hand Crossbow!\n(minDMG : "+chara_stat.minCB.ToString()+"->"+minDMG.ToString()+", maxDMG : "+chara_stat.maxCB.ToString()+"->"+maxDMG.ToString()+")";
 					chara_equip.cb_num = 3;
-					chara_stat.minCB = a;
-					chara_stat.maxCB = b;
+					chara_stat.minCB = minDMG;
+					chara_stat.maxCB = maxDMG;
 				break;
 				case 7: //Potion
 					// Adds 10 HP when there is room, else fills to max; HP already above max is

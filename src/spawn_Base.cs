@@ -19,8 +19,8 @@ public class spawn_Base : MonoBehaviour {
 	public GameObject monster2;
 	public GameObject item;
 	public GameObject banshee;
-	int a, b;
-	float c, d;
+	int x_col, z_col;
+	float x_scale, z_scale;
 
 	// Use this for initialization
 	void Start () {
@@ -52,40 +52,40 @@ public class spawn_Base : MonoBehaviour {
 		// k only reaches indices 0..2, so the fourth merchant position is never used.
 		int k = Random.Range(0,3);//merchant position
 		int m = Random.Range(0,2);//merchant appear
-		// a and b pick which column feeds x and which feeds z; c and d scale and flip them per NUM
-		// layout, e.g. NUM 3 puts row {24.5,-24.5} at x = -39.2, z = -14.7.
+		// x_col and z_col pick which column feeds x and which feeds z; x_scale and z_scale scale
+		// and flip them per NUM layout, e.g. NUM 3 puts row {24.5,-24.5} at x = -39.2, z = -14.7.
 		if(ui_text.NUM == 1){
-			a=0;
-			b=1;
-			c=1f;
-			d=1f;
+			x_col=0;
+			z_col=1;
+			x_scale=1f;
+			z_scale=1f;
 		}else if (ui_text.NUM == 2){
-			a=0;
-			b=1;
-			c=1f;
-			d=-1f;
+			x_col=0;
+			z_col=1;
+			x_scale=1f;
+			z_scale=-1f;
 		}else if (ui_text.NUM == 3){
-			a=1;
-			b=0;
-			c=1.6f;
-			d=-0.6f;
+			x_col=1;
+			z_col=0;
+			x_scale=1.6f;
+			z_scale=-0.6f;
 		}else if (ui_text.NUM == 4){
-			a=1;
-			b=0;
-			c=1.6f;
-			d=0.6f;
+			x_col=1;
+			z_col=0;
+			x_scale=1.6f;
+			z_scale=0.6f;
 		}
 		GetComponent<spawn_Pos>().set_position();
-		chara.transform.position = new Vector3(chara_pos[i,a]*c, 0, chara_pos[i,b]*d);
-		Instantiate(door_down, new Vector3(door_pos[j,a]*c, 0, door_pos[j,b]*d), transform.rotation);
+		chara.transform.position = new Vector3(chara_pos[i,x_col]*x_scale, 0, chara_pos[i,z_col]*z_scale);
+		Instantiate(door_down, new Vector3(door_pos[j,x_col]*x_scale, 0, door_pos[j,z_col]*z_scale), transform.rotation);
 		// The up door takes the slot after the down door, wrapping 4 to 0, so the two never share
 		// a spot.
 		if(j==4)
-			Instantiate(door_up, new Vector3(door_pos[0,a]*c, 0, door_pos[0,b]*d), transform.rotation);
+			Instantiate(door_up, new Vector3(door_pos[0,x_col]*x_scale, 0, door_pos[0,z_col]*z_scale), transform.rotation);
 		else 
-			Instantiate(door_up, new Vector3(door_pos[j+1,a]*c, 0, door_pos[j+1,b]*d), transform.rotation);
+			Instantiate(door_up, new Vector3(door_pos[j+1,x_col]*x_scale, 0, door_pos[j+1,z_col]*z_scale), transform.rotation);
 		if(m == 1 && ui_text.enter)
-			Instantiate(merchant, new Vector3(merchant_pos[k,a]*c, 0, merchant_pos[k,b]*d), transform.rotation);
+			Instantiate(merchant, new Vector3(merchant_pos[k,x_col]*x_scale, 0, merchant_pos[k,z_col]*z_scale), transform.rotation);
 		// On the final run every slot gets a banshee at unscaled positions; otherwise each slot
 		// has a one in four chance of being left empty.
 		for(int l=0;l<montem_pos.GetLength(0);l++){
@@ -96,11 +96,11 @@ public class spawn_Base : MonoBehaviour {
 				if(t==0){	
 					continue;
 				}else if(t==1){	
-					Instantiate(monster1, new Vector3(montem_pos[l,a]*c, 0, montem_pos[l,b]*d), transform.rotation);
+					Instantiate(monster1, new Vector3(montem_pos[l,x_col]*x_scale, 0, montem_pos[l,z_col]*z_scale), transform.rotation);
 				}else if(t==2){
-					Instantiate(monster2, new Vector3(montem_pos[l,a]*c, 0, montem_pos[l,b]*d), transform.rotation);
+					Instantiate(monster2, new Vector3(montem_pos[l,x_col]*x_scale, 0, montem_pos[l,z_col]*z_scale), transform.rotation);
 				}else if(t==3){
-					Instantiate(item, new Vector3(montem_pos[l,a]*c, 0, montem_pos[l,b]*d), transform.rotation);
+					Instantiate(item, new Vector3(montem_pos[l,x_col]*x_scale, 0, montem_pos[l,z_col]*z_scale), transform.rotation);
 				}	
 			}
 		}
