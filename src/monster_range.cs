@@ -25,10 +25,10 @@ public class monster_range : MonoBehaviour {
 
             if (arrowTime >= arrowWait)
             {
-                GameObject bow = Instantiate(arrow, new Vector3(crossbow.transform.position.x, crossbow.transform.position.y, crossbow.transform.position.z), transform.rotation);
+                GameObject bullet = Instantiate(arrow, new Vector3(crossbow.transform.position.x, crossbow.transform.position.y, crossbow.transform.position.z), transform.rotation);
                 arrowTime = 0f;
                 // Each shot is removed after 1 second whether it hit or not.
-                Destroy(bow, 1f);
+                Destroy(bullet, 1f);
             }
         }
         

@@ -32,9 +32,9 @@ public class monster_ui_crit : MonoBehaviour {
             // Orange, in Color's 0-1 channels.
             dmg.color = new Color(1f, 150f / 255f, 0, a);
 
-            Vector3 size = dmg.transform.position;
-            size.y += 0.25f;
-            dmg.transform.position = size;
+            Vector3 pos = dmg.transform.position;
+            pos.y += 0.25f;
+            dmg.transform.position = pos;
 
             time = 0f;
         }

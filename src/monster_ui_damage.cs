@@ -29,9 +29,9 @@ public class monster_ui_damage : MonoBehaviour {
             // Channels above 1 clamp, so this draws as full green and blue.
             dmg.color = new Color(0, 255, 255, a);
 
-            Vector3 size = dmg.transform.position;
-            size.y += 0.25f;
-            dmg.transform.position = size;
+            Vector3 pos = dmg.transform.position;
+            pos.y += 0.25f;
+            dmg.transform.position = pos;
 
             time = 0f;
         } else if (a <= 0)

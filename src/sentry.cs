@@ -22,9 +22,9 @@ public class sentry : MonoBehaviour {
 
         if(arrowTime >= arrowWait)
         {
-            GameObject bow = Instantiate(arrow, transform.position, transform.rotation);
+            GameObject bullet = Instantiate(arrow, transform.position, transform.rotation);
             arrowTime = 0f;
-            Destroy(bow, 2f);
+            Destroy(bullet, 2f);
         }
     }
 
