@@ -35,7 +35,7 @@ public class monster_base : MonoBehaviour {
 
         HP = maxHP;
 
-        hpbar = Instantiate(HPbar) as Slider;
+        hpbar = Instantiate(HPbar);
         // All health bars and damage numbers go under the MonsterUI object so they are drawn on
         // that canvas.
         hpbar.transform.parent = root.transform;
@@ -50,7 +50,7 @@ public class monster_base : MonoBehaviour {
             return;
         }
 
-        hpbar.value = (float)HP / (float)maxHP;
+        hpbar.value = (float)HP / maxHP;
         hpbar.transform.position = headpos.transform.position;
         hpbar.transform.localScale = new Vector3(0.25f, 0.3f, 1);
 
@@ -78,7 +78,7 @@ public class monster_base : MonoBehaviour {
                     dmg = dmg * 2;
                     HP -= dmg;
 
-                    critdamage = Instantiate(CritDamage) as Text;
+                    critdamage = Instantiate(CritDamage);
                     critdamage.transform.parent = root.transform;
                     critdamage.transform.position = damagepos.transform.position;
                     critdamage.transform.localScale = new Vector3(0.4f, 0.4f, 2);
@@ -91,7 +91,7 @@ public class monster_base : MonoBehaviour {
                 {
                     HP -= dmg;
 
-                    damage = Instantiate(Damage) as Text;
+                    damage = Instantiate(Damage);
                     damage.transform.parent = root.transform;
                     damage.transform.position = damagepos.transform.position;
                     damage.transform.localScale = new Vector3(0.2f, 0.2f, 1);
@@ -108,7 +108,7 @@ public class monster_base : MonoBehaviour {
                     dmg = dmg * 2;
                     HP -= dmg;
 
-                    critdamage = Instantiate(CritDamage) as Text;
+                    critdamage = Instantiate(CritDamage);
                     critdamage.transform.parent = root.transform;
                     critdamage.transform.position = damagepos.transform.position;
                     critdamage.transform.localScale = new Vector3(0.4f, 0.4f, 2);
@@ -121,7 +121,7 @@ public class monster_base : MonoBehaviour {
                 {
                     HP -= dmg;
 
-                    damage = Instantiate(Damage) as Text;
+                    damage = Instantiate(Damage);
                     damage.transform.parent = root.transform;
                     damage.transform.position = damagepos.transform.position;
                     damage.transform.localScale = new Vector3(0.2f, 0.2f, 1);

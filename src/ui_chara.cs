@@ -35,8 +35,8 @@ public class ui_chara : MonoBehaviour {
 		men.GetComponent<Text> ().text = chara_stat.charaMEN.ToString ();
 
 		//게이지바
-		hpbar.value = (float)chara_stat.charaCurHP / (float)chara_stat.charaMaxHP;
-		mpbar.value = (float)chara_stat.charaCurMP / (float)chara_stat.charaMaxMP;
-		expbar.value = (float)chara_stat.charaCurEXP / (float)chara_stat.charaMaxEXP;
+		hpbar.value = (float)chara_stat.charaCurHP / chara_stat.charaMaxHP;
+		mpbar.value = (float)chara_stat.charaCurMP / chara_stat.charaMaxMP;
+		expbar.value = (float)chara_stat.charaCurEXP / chara_stat.charaMaxEXP;
 	}
 }
