@@ -57,11 +57,10 @@ public class chara_stat : MonoBehaviour
 		charaPOINT = 0;
 
 		// All base weapon damage starts at 4, so damage before gear and stats is 4 to 4.
-		int temp = 4;
-		maxCB = temp;
-        minCB = temp;
-        maxOHW = temp;
-        minOHW = temp;
+		maxCB = 4;
+        minCB = 4;
+        maxOHW = 4;
+        minOHW = 4;
 
         statpoint = 0;
 		skillSPEED = 1;

@@ -61,8 +61,7 @@ public class ui_fade : MonoBehaviour
 								ui_text.NUM = 1;
 								SceneManager.LoadScene (ui_text.DUNGEON + ui_text.FLOOR);
 							} else {
-								int rand = Random.Range (1, 5);
-								ui_text.NUM = rand;
+								ui_text.NUM = Random.Range (1, 5);
 								SceneManager.LoadScene (ui_text.DUNGEON + ui_text.FLOOR + "-" + ui_text.NUM);
 							}
 						} else {
