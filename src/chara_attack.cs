@@ -63,8 +63,8 @@ public class chara_attack : MonoBehaviour
 	{
 		// Starting halfway to arrowWait makes the first shot after pressing Shoot come after about
 		// 0.17 s instead of 0.33 s.
-		arrowTime = 0.16666667f;
-		arrowWait = 0.33333334f;
+		arrowTime = 1f / 6f;
+		arrowWait = 2f / 6f;
 
 		finish = jump = shoot = attack = false;
 
@@ -200,7 +200,7 @@ public class chara_attack : MonoBehaviour
 				{
 					GetComponent<Animator>().SetBool("shootChk", false);
 					shoot = false;
-					arrowTime = 0.16666667f;
+					arrowTime = 1f / 6f;
 				}
 
 				// Holding Attack suppresses crossbow fire even while Shoot is held.
