@@ -7,8 +7,7 @@ using UnityEngine;
 public class spawn_Boss : MonoBehaviour {
 	GameObject chara;
 	/// <summary>
-	/// chara_pos has no initializer here, so it must be filled before Start, likely by
-	/// set_position.
+	/// chara_pos has no initializer here; spawn_Pos.set_position fills it before Start reads it.
 	/// </summary>
 	public static float[,] chara_pos;
 	public static float[,] montem_pos = {{24.5f,12.25f},{24.5f,-12.25f},{-24.5f,12.25f},{-24.5f,-12.25f},{12.25f,24.5f},{-12.25f,24.5f},{12.25f,-24.5f},{-12.25f,-24.5f},
