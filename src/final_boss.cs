@@ -71,9 +71,9 @@ public class final_boss : MonoBehaviour {
                         // Random.Range with ints excludes the upper bound. The offsets are
                         // -100..100 on x and -110..90 on z, a box shifted toward -z around the
                         // boss.
-                        int num1 = Random.Range(-100, 101);
-                        int num2 = Random.Range(-110, 91);
-                        Instantiate(arrow1, new Vector3(transform.position.x + num1, 20, transform.position.z + num2), transform.rotation);
+                        int X = Random.Range(-100, 101);
+                        int Z = Random.Range(-110, 91);
+                        Instantiate(arrow1, new Vector3(transform.position.x + X, 20, transform.position.z + Z), transform.rotation);
                         arrowTime = 0;
                     }
                 }
@@ -244,12 +244,12 @@ public class final_boss : MonoBehaviour {
                 {
                     if (arrowTime >= arrowWait)
                     {
-                        int num1 = Random.Range(-100, 101);
-                        int num2 = Random.Range(-110, 91);
+                        int X = Random.Range(-100, 101);
+                        int Z = Random.Range(-110, 91);
                         // The chaser clone is destroyed after 1 s and the arrow clone after 3 s.
                         // Both share the same random x/z, so they land on the same spot.
-                        GameObject chaser_clone = Instantiate(chaser, new Vector3(transform.position.x + num1, 0, transform.position.z + num2), transform.rotation);
-                        GameObject arrow_clone = Instantiate(arrow7, new Vector3(transform.position.x + num1, -20, transform.position.z + num2), transform.rotation);
+                        GameObject chaser_clone = Instantiate(chaser, new Vector3(transform.position.x + X, 0, transform.position.z + Z), transform.rotation);
+                        GameObject arrow_clone = Instantiate(arrow7, new Vector3(transform.position.x + X, -20, transform.position.z + Z), transform.rotation);
                         Destroy(chaser_clone, 1f);
                         Destroy(arrow_clone, 3f);
                         arrowTime = 0;
@@ -452,11 +452,11 @@ public class final_boss : MonoBehaviour {
                 {
                     if (arrowTime >= arrowWait)
                     {
-                        int num1 = Random.Range(-5, 6);
-                        int num2 = Random.Range(-5, 6);
+                        int X = Random.Range(-5, 6);
+                        int Z = Random.Range(-5, 6);
                         // The arrows land within ±5 units of the player and fall from height 20.
                         // The clones go away after 3 s.
-                        GameObject clone = Instantiate(arrow8, new Vector3(chara.transform.position.x + num1, 20, chara.transform.position.z + num2), transform.rotation);
+                        GameObject clone = Instantiate(arrow8, new Vector3(chara.transform.position.x + X, 20, chara.transform.position.z + Z), transform.rotation);
                         arrowTime = 0;
                         Destroy(clone, 3f);
                     }

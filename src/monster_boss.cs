@@ -282,13 +282,11 @@ public class monster_boss : MonoBehaviour {
                             int X = Random.Range(-100, 101);
                             int Z = Random.Range(-110, 91);
 
-                            // This local shadows the CHASER field, so the field is not touched
-                            // here; each marker lives 1 second while the arrow3 copy below ground
-                            // lasts 3.
-                            GameObject CHASER = Instantiate(chaser, new Vector3(transform.position.x + X, 0, transform.position.z + Z), transform.rotation);
-                            GameObject CHASER_PRE = Instantiate(arrow3, new Vector3(transform.position.x + X, -20, transform.position.z + Z), transform.rotation);
-                            Destroy(CHASER, 1f);
-                            Destroy(CHASER_PRE, 3f);
+                            // Each marker lives 1 second; the arrow3 copy below ground lasts 3.
+                            GameObject chaser_clone = Instantiate(chaser, new Vector3(transform.position.x + X, 0, transform.position.z + Z), transform.rotation);
+                            GameObject arrow_clone = Instantiate(arrow3, new Vector3(transform.position.x + X, -20, transform.position.z + Z), transform.rotation);
+                            Destroy(chaser_clone, 1f);
+                            Destroy(arrow_clone, 3f);
 
                             arrowTime = 0f;
                         }
@@ -488,9 +486,9 @@ public class monster_boss : MonoBehaviour {
                             int X = Random.Range(-5, 6);
                             int Z = Random.Range(-5, 6);
 
-                            GameObject CHASER_PRE = Instantiate(arrow1, new Vector3(chara.transform.position.x + X, 20, chara.transform.position.z + Z), transform.rotation);
+                            GameObject clone = Instantiate(arrow1, new Vector3(chara.transform.position.x + X, 20, chara.transform.position.z + Z), transform.rotation);
                             arrowTime = 0f;
-                            Destroy(CHASER_PRE, 3f);
+                            Destroy(clone, 3f);
                         }
                     }
                     else
